@@ -85,7 +85,7 @@ public static class Program
 		var a = GameObject.Find (name);
 		var b = otherName == null ? GameObject.FindWithTag ("Player") : GameObject.Find (otherName);
 		if (!a || !b || !a.GetComponent<Collider> () || !b.GetComponent<Collider> ()) {
-			Console.WriteLine ("no such object to touch here: " + name + " " + otherName);
+			Console.WriteLine ("no such object to touch here: " + (name + " " + otherName).Trim ());
 			return;
 		}
 		if (what == "hit") {

@@ -100,7 +100,8 @@ public static class Scenes
 			passenger.AddComponent<Collider> ();
 			var walk = passenger.AddComponent<WayPointsRunning> ();
 			walk.enabled = false;
-			walk.Speed = 2;
+			walk.Speed = 3;
+			walk.doPatrol = false;
 			walk.anim = passenger.AddComponent<Animation> ();
 			walk.runAnimation = new AnimationClip { name = "run" };
 			walk.walkAnimation = new AnimationClip { name = "walk" };
