@@ -843,17 +843,15 @@ public class CityModeController : MonoBehaviour {
 	/// </summary>
 	public IEnumerator LevelTimeDisplay (int time){
 		
-		// For example, time 200 starts with minute 3. When time reaches 180, minute drops to 2,
-		// and the display reads 02:59 on the next tick.
+		// The minute is the whole minutes left, so 180 reads 03:00 and 179 reads 02:59.
 		int minute = time/60;
 		while (time>0) {
 
 			time--;
-			if(time%60==0) minute--;
+			minute = time/60;
 			
-			// The seconds part is time mod 60, padded to two digits when it is 9 or less. Exactly
-			// 60 falls into the branch below it and is shown as 60 seconds.
-			if(time > 60 ){
+			// The seconds part is time mod 60, padded to two digits when it is 9 or less.
+			if(time >= 60 ){
 				if(time - (time/60) * 60 > 9){
 					TimeDisplay.text = "0"+minute+":"+( time - (time/60) * 60 ).ToString();
 				}

@@ -164,4 +164,15 @@ public class CityTests
 		var printed = Play.Then ("wait 1");
 		Assert.Equal ("TractorPoint position: (-434.71, 60, -218.37)", printed.FindLast (line => line.StartsWith ("TractorPoint")));
 	}
+
+	[Fact]
+	public void ClockReadsEachSecondAndTimeOverFails ()
+	{
+		var clock = Level (1, "wait 200").FindAll (line => line.StartsWith ("TimeDisplay"));
+		foreach (var reading in new[] { "03:19", "03:00", "02:59", "02:00", "01:00", "00:59", "00:00" })
+			Assert.Contains ("TimeDisplay text: \"" + reading + "\"", clock);
+		Assert.Equal (200, clock.Count);
+		Assert.Equal ("TimeDisplay text: \"00:01\"", clock[198]);
+		Assert.Contains ("failPanel shown", Play.Then ("wait 6"));
+	}
 }
