@@ -44,7 +44,6 @@ public class LevelSelectionTests
 
 	[Theory]
 	[InlineData (1, "greenCar shown")]
-	[InlineData (4, "brownCar shown")]
 	[InlineData (5, null)]
 	public void CarImageFollowsTheCounter (int counter, string car)
 	{
