@@ -63,17 +63,17 @@ public static class Program
 			Run ((int)Math.Round (seconds * 60));
 		else if ((words[0] == "enter" || words[0] == "exit" || words[0] == "hit") && (words.Length == 2 || words.Length == 3))
 			Touch (words[0], words[1], words.Length == 3 ? words[2] : null);
-		else if (words.Length == 1 && Button (words[0]) != null) {
+		else if (words.Length == 1 && IsButton (words[0])) {
 			Scenes.controller.gameObject.SendMessage (words[0]);
 			Run (1);
 		} else
 			Console.WriteLine ("no such button or action here: " + line);
 	}
 
-	static MethodInfo Button (string name)
+	static bool IsButton (string name)
 	{
 		var m = Scenes.controller.GetType ().GetMethod (name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-		return m != null && m.ReturnType == typeof (void) && m.GetParameters ().Length == 0 ? m : null;
+		return m != null && m.ReturnType == typeof (void) && m.GetParameters ().Length == 0;
 	}
 
 	/// <summary>
