@@ -53,10 +53,11 @@ public static class Program
 		if (words.Length == 0)
 			return;
 		KeyCode key;
-		float seconds;
-		if (words[0] == "key" && words.Length == 2 && Enum.TryParse (words[1], out key)) {
+		float seconds = 0;
+		bool held = words.Length == 3 && float.TryParse (words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
+		if (words[0] == "key" && (words.Length == 2 || held) && Enum.TryParse (words[1], out key)) {
 			Engine.Key (key, true);
-			Run (1);
+			Run (held ? Math.Max (1, (int)Math.Round (seconds * 60)) : 1);
 			Engine.Key (key, false);
 			Run (1);
 		} else if (words[0] == "wait" && words.Length == 2 && float.TryParse (words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))

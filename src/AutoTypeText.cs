@@ -10,12 +10,13 @@ public class AutoTypeText : MonoBehaviour {
 
 		/// <summary>
 		/// Captures the text set on the Text component, clears it, then types it back one character
-		/// every letterPause seconds.
+		/// every letterPause seconds. The text that OnDisable cleared keeps the word captured before.
 		/// </summary>
 		public void OnEnable() 
 		{
 
-			word = GetComponent<UnityEngine.UI.Text>().text;
+			if (GetComponent<UnityEngine.UI.Text>().text != string.Empty)
+				word = GetComponent<UnityEngine.UI.Text>().text;
 
 			GetComponent<UnityEngine.UI.Text>().text = string.Empty;
 
@@ -35,7 +36,7 @@ public class AutoTypeText : MonoBehaviour {
 		IEnumerator TypeText () 
 		{
 
-		if (music = true)
+		if (music == true)
 			{
 			foreach (char letter in word.ToCharArray()) 
 			{

@@ -74,9 +74,8 @@ public class CityLevels : MonoBehaviour
 		// Update to have run first. If no object is named "Click", this is null.
 		ausioSource = GameObject.Find ("Click");
 
-		// GetKey is true on every frame the key is held, so this block can run more than once
-		// before the scene changes.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame Escape goes down, so this block runs once per press.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
 			Application.LoadLevel ("Menu");
 			//Ads
@@ -380,6 +379,8 @@ public class CityLevels : MonoBehaviour
 		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		Buttons.SetActive (true);
 		infoPanel.SetActive (false);
+		foreach (GameObject msg in new GameObject[] { msg1, msg2, msg3, msg4, msg5, msg6, msg7, msg8, msg9, msg10, msg11, msg12, msg13, msg14, msg15 })
+			msg.SetActive (false);
 		AdsManager.Instance.ShowBackPressAds(AdsTypeAndDefaultSetting.LevelSelectionBack);
 	}
 

@@ -94,6 +94,7 @@ public class CityModeController : MonoBehaviour {
 	int checkCam = 0;
 	int targerTime;
 	bool TimeOver;
+	bool failing;
 	bool adBool = true;
 	bool scroerBool = true;
 	int totalRewardCoins;
@@ -432,12 +433,12 @@ public class CityModeController : MonoBehaviour {
 					}
 
 
-		// This is checked every frame, so the fail coroutine is started again on each frame while
-		// the condition holds. adBool keeps the ad calls to one.
-		if(PlayerDetection.Over || TimeOver)
+		// This is checked every frame; failing keeps the fail coroutine to one start.
+		if((PlayerDetection.Over || TimeOver) && !failing)
 		{
 			playerRigid.isKinematic=true;
 			StartCoroutine ("fail");
+			failing = true;
 		}
 
 		// check is set in doorOpenDropPoint and stays true, so the unlock flag is rewritten every

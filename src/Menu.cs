@@ -36,9 +36,9 @@ public class Menu : MonoBehaviour {
 		// result of the last lookup.
 		ausioSource = GameObject.Find("Click");
 		
-		// GetKey is true on every frame the key is held, so the quit ad request repeats for as
-		// long as Escape stays down.
-		if (Input.GetKey(KeyCode.Escape))
+		// GetKeyDown is true only on the frame Escape goes down, so the quit ad is asked for once
+		// per press.
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
 			exitPanel.SetActive(true);

@@ -17,7 +17,7 @@ public class ModeSelection : MonoBehaviour {
 	void Update () 
 	{
 		// Escape does the same as back() and returns to the Menu scene.
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
 			Application.LoadLevel("Menu");

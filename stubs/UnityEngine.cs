@@ -429,11 +429,16 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static KeyCode? held, released;
+		internal static KeyCode? held, pressed, released;
 
 		public static bool GetKey (KeyCode key)
 		{
 			return held == key;
+		}
+
+		public static bool GetKeyDown (KeyCode key)
+		{
+			return pressed == key;
 		}
 
 		public static bool GetKeyUp (KeyCode key)
@@ -481,16 +486,17 @@ namespace UnityEngine
 			now = 0;
 			Time.timeScale = 1;
 			PlayerPrefs.values.Clear ();
-			Input.held = Input.released = null;
+			Input.held = Input.pressed = Input.released = null;
 			quit = quitting = false;
 		}
 
 		/// <summary>
-		/// Down holds the key from the next frame on; up releases it for one frame.
+		/// Down presses the key for one frame and holds it from then on; up releases it for one frame.
 		/// </summary>
 		public static void Key (KeyCode key, bool down)
 		{
 			Input.held = down ? key : (KeyCode?)null;
+			Input.pressed = down ? key : (KeyCode?)null;
 			Input.released = down ? (KeyCode?)null : key;
 		}
 
@@ -520,7 +526,7 @@ namespace UnityEngine
 			foreach (var r in routines.ToList ())
 				if (routines.Contains (r) && now >= r.until)
 					Resume (r);
-			Input.released = null;
+			Input.pressed = Input.released = null;
 			foreach (var g in destroying.OfType<GameObject> ()) {
 				g.SetActive (false);
 				g.destroyed = true;

@@ -114,6 +114,7 @@ public class CityTests
 		var printed = Play.Then ("wait 3");
 		Assert.Single (printed, "ad: ShowLevelPauseCompleteQuitAds levelFailed");
 		Assert.Contains ("failPanel shown", printed);
+		Assert.Contains ("blackImg hidden", printed);
 		Assert.Equal (0.01f, Time.timeScale);
 	}
 

@@ -63,5 +63,7 @@ public class LevelSelectionTests
 		PlayerPrefs.SetInt ("Music", 1);
 		Assert.Equal (new[] { "msg1 text: \"Lev\"" }, Play.Then ("wait 0.2").FindAll (line => line.StartsWith ("msg1") || line.StartsWith ("sound")));
 		Assert.Contains ("msg1 text: \"\"", Play.Then ("backToPanel"));
+		Assert.DoesNotContain (Play.Then ("level2", "wait 0.3", "backToPanel"), line => line.StartsWith ("msg1"));
+		Assert.Contains ("msg1 text: \"Le\"", Play.Then ("level1", "wait 0.3"));
 	}
 }

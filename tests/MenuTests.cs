@@ -31,7 +31,7 @@ public class MenuTests
 		Assert.Contains ("ad: ShowAdmobSmallBannerTopRight", printed);
 		Assert.Equal (new[] { "sound: click", "buttons hidden", "controlPanel shown" }, printed.GetRange (printed.Count - 3, 3));
 		Assert.Equal (new[] { "sound: click", "ad: ShowBackPressAds LevelSelectionBack", "buttons shown", "controlPanel hidden" }, Play.Then ("back"));
-		Assert.Equal (new[] { "sound: click", "ad: ShowLevelPauseCompleteQuitAds Quit", "buttons hidden", "exitPanel shown" }, Play.Then ("key Escape"));
+		Assert.Equal (new[] { "sound: click", "ad: ShowLevelPauseCompleteQuitAds Quit", "buttons hidden", "exitPanel shown" }, Play.Then ("key Escape 0.5"));
 		Assert.Equal (new[] { "sound: click", "buttons shown", "exitPanel hidden" }, Play.Then ("no"));
 		Assert.Contains ("exitPanel shown", Play.Then ("exited"));
 		Assert.StartsWith ("open: https://play.google.com/store/apps/developer?id=", Play.Then ("more")[1]);
