@@ -10,7 +10,7 @@ public class AutoTypeText : MonoBehaviour {
 
 		/// <summary>
 		/// Captures the text set on the Text component, clears it, then types it back one character
-		/// every letterPause seconds. The text that OnDisable cleared keeps the word captured before.
+		/// every letterPause seconds. An empty text, as OnDisable leaves it, keeps the word from before.
 		/// </summary>
 		public void OnEnable() 
 		{

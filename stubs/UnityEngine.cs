@@ -495,8 +495,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Key (KeyCode key, bool down)
 		{
-			Input.held = down ? key : (KeyCode?)null;
-			Input.pressed = down ? key : (KeyCode?)null;
+			Input.held = Input.pressed = down ? key : (KeyCode?)null;
 			Input.released = down ? (KeyCode?)null : key;
 		}
 
