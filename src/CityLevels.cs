@@ -11,7 +11,7 @@ public class CityLevels : MonoBehaviour
 {
 	
 	public AudioClip click;
-	GameObject ausioSource;
+	GameObject audioSource;
 	public GameObject Loading,Buttons,infoPanel;
 	public static int levelNo = 0;
 
@@ -70,13 +70,13 @@ public class CityLevels : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// This is the only place ausioSource is set, so every button handler needs at least one
+		// This is the only place audioSource is set, so every button handler needs at least one
 		// Update to have run first. If no object is named "Click", this is null.
-		ausioSource = GameObject.Find ("Click");
+		audioSource = GameObject.Find ("Click");
 
 		// GetKeyDown is true only on the frame Escape goes down, so this block runs once per press.
 		if (Input.GetKeyDown (KeyCode.Escape)) {
-			ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+			audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 			Application.LoadLevel ("Menu");
 			//Ads
 			AdsManager.Instance.ShowBackPressAds(AdsTypeAndDefaultSetting.LevelSelectionBack);
@@ -133,7 +133,7 @@ public class CityLevels : MonoBehaviour
 	#region Level_Load
 	public void level1 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 1;
@@ -150,7 +150,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level2 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 2;
@@ -165,7 +165,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level3 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 3;
@@ -179,7 +179,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level4 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 4;
@@ -193,7 +193,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level5 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 5;
@@ -207,7 +207,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level6 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 6;
@@ -221,7 +221,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level7 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 7;
@@ -235,7 +235,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level8 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 8;
@@ -249,7 +249,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level9 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 9;
@@ -263,7 +263,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level10 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 10;
@@ -277,7 +277,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level11 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 11;
@@ -291,7 +291,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level12 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 12;
@@ -305,7 +305,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level13 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 13;
@@ -319,7 +319,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level14 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 14;
@@ -333,7 +333,7 @@ public class CityLevels : MonoBehaviour
 
 	public void level15 ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		infoPanel.SetActive (true);
 		Buttons.SetActive (false);
 		levelNo = 15;
@@ -349,7 +349,7 @@ public class CityLevels : MonoBehaviour
 
     public void next ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Loading.SetActive (true);
 		infoPanel.SetActive (false);
 		// The scene load is started before the ad calls, so it runs even while the interstitial
@@ -368,7 +368,7 @@ public class CityLevels : MonoBehaviour
 
 	public void back ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		Application.LoadLevel ("Menu");
 		//Ads
 		AdsManager.Instance.ShowBackPressAds(AdsTypeAndDefaultSetting.LevelSelectionBack);
@@ -376,7 +376,7 @@ public class CityLevels : MonoBehaviour
 
 	public void backToPanel ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		Buttons.SetActive (true);
 		infoPanel.SetActive (false);
 		foreach (GameObject msg in new GameObject[] { msg1, msg2, msg3, msg4, msg5, msg6, msg7, msg8, msg9, msg10, msg11, msg12, msg13, msg14, msg15 })
@@ -417,7 +417,7 @@ public class CityLevels : MonoBehaviour
 
 	public void left ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		firstTen.SetActive (true);
 		secondFive.SetActive (false);
 		rightbtn.SetActive (true);
@@ -426,7 +426,7 @@ public class CityLevels : MonoBehaviour
 
 	public void right ()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		firstTen.SetActive (false);
 		secondFive.SetActive (true);
 		rightbtn.SetActive (false);

@@ -100,7 +100,7 @@ public class CityModeController : MonoBehaviour {
 	int totalRewardCoins;
 	Rigidbody playerRigid;
 	bool check = false;
-	GameObject ausioSource;
+	GameObject audioSource;
 	int prefabScorer;
 	GameObject pickPoint;
 	private GameObject[] passengerWaypoint;
@@ -327,7 +327,7 @@ public class CityModeController : MonoBehaviour {
 
 		// This is looked up every frame. The button handlers use the result, so a scene without an
 		// object named "Click" breaks every button sound.
-		ausioSource = GameObject.Find ("Click");
+		audioSource = GameObject.Find ("Click");
 		// Only one result panel is shown at a time, with the order of checks deciding the winner.
 		// While pause is open, complete and fail are hidden.
 		if(pasuePanel.activeInHierarchy)
@@ -520,7 +520,7 @@ public class CityModeController : MonoBehaviour {
 	// PAUSE
 	public void pause()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		
 		pasuePanel.SetActive (true);
 		myButtons.SetActive (false);
@@ -538,7 +538,7 @@ public class CityModeController : MonoBehaviour {
 	// RESTART
 	public void restart()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		// This reloads the current scene, and Start resets the level state.
 		Application.LoadLevel(Application.loadedLevel);
 	}
@@ -546,7 +546,7 @@ public class CityModeController : MonoBehaviour {
 	// RESUME
 	public void resume()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Time.timeScale = 1;
 		pasuePanel.SetActive(false);
 		myButtons.SetActive (true);
@@ -559,27 +559,27 @@ public class CityModeController : MonoBehaviour {
 	// NEXT
 	public void next()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Application.LoadLevel("City Level Selection");
 	}
 		
 	// HOME
 	public void home()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Application.LoadLevel(0);
 	}
 
 	// MORE
 	public void more()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Application.OpenURL("https://play.google.com/store/apps/developer?id=Ixlania");
 	}
 
 	public void cameras()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		// Cycles through four cameras, 0→1→2→3→0. The driver model is hidden in views 1 and 2 and
 		// shown in views 3 and 0.
 		if (checkCam == 0) 

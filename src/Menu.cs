@@ -12,7 +12,7 @@ public class Menu : MonoBehaviour {
 	public GameObject controlPanel;
 	public AudioClip click;
 
-	GameObject ausioSource;
+	GameObject audioSource;
 
 	private static Menu instance;
 	public static Menu Instance
@@ -34,13 +34,13 @@ public class Menu : MonoBehaviour {
 	{
 		// The "Click" object is looked up every frame, and the button handlers below use the
 		// result of the last lookup.
-		ausioSource = GameObject.Find("Click");
+		audioSource = GameObject.Find("Click");
 		
 		// GetKeyDown is true only on the frame Escape goes down, so the quit ad is asked for once
 		// per press.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+			audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 			exitPanel.SetActive(true);
 			buttons.SetActive(false);
 			
@@ -50,7 +50,7 @@ public class Menu : MonoBehaviour {
 
 	public void exited()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		exitPanel.SetActive (true);
 		buttons.SetActive (false);
 		
@@ -61,18 +61,18 @@ public class Menu : MonoBehaviour {
 	{
 		Application.Quit();
 
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 	}
 
 	public void no()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		buttons.SetActive (true);
 		exitPanel.SetActive (false);
 	}
 	public void play()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		
 		controlPanel.SetActive (true);
 		buttons.SetActive (false);
@@ -80,19 +80,19 @@ public class Menu : MonoBehaviour {
 	}
 
 	public void more () {
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		Application.OpenURL ("https://play.google.com/store/apps/developer?id=Ixlania");
 	}
 
 	public void rate()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.sg.modern.uphilll.uxury.bus.drive");
 	}
 
 	public void back()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		buttons.SetActive (true);
 		controlPanel.SetActive (false);
 		
@@ -101,13 +101,13 @@ public class Menu : MonoBehaviour {
 
 	public void store()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		Application.LoadLevel("Store");
 	}
 	
 	 public void buttonControl()
 	 {
-		 ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		 audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		 // The chosen scheme is stored under "Control" as "Button", "Tilt" or "Steering", and the
 		 // level selection scene loads next.
 		 PlayerPrefs.SetString("Control", "Button");
@@ -116,14 +116,14 @@ public class Menu : MonoBehaviour {
 
 	 public void tiltControl()
 	 {
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		PlayerPrefs.SetString("Control", "Tilt");
 		Application.LoadLevel("City Level Selection");
 	 }
 
 	 public void steeringControl()
 	 {
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		PlayerPrefs.SetString("Control", "Steering");
 		Application.LoadLevel("City Level Selection");
 	 }
