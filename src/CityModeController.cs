@@ -92,16 +92,16 @@ public class CityModeController : MonoBehaviour {
 	public Text LevelScore;
 
 	int checkCam = 0;
-	int targerTime;
+	int targetTime;
 	bool TimeOver;
 	bool failing;
 	bool adBool = true;
-	bool scroerBool = true;
+	bool scoreBool = true;
 	int totalRewardCoins;
 	Rigidbody playerRigid;
-	bool check = false;
+	bool completed = false;
 	GameObject audioSource;
-	int prefabScorer;
+	int totalScore;
 	GameObject pickPoint;
 	private GameObject[] passengerWaypoint;
 	/// <summary>
@@ -111,7 +111,7 @@ public class CityModeController : MonoBehaviour {
 	public static CityModeController Instance {get { return instance;}}
 	bool park;
 	bool drop;
-	bool checker;
+	bool dropPhase;
 
 	void Awake()
 	{
@@ -170,9 +170,9 @@ public class CityModeController : MonoBehaviour {
 			RCC_Settings.Instance.useSteeringWheelForSteering = true;
 		}
 		checkCam = 0;
-		check = false;
+		completed = false;
 		adBool = true;
-		park =false; drop = false;checker = false;
+		park =false; drop = false;dropPhase = false;
 		// Levels 6-10 and 11-15 reuse the spawn points and routes of levels 1-5 (level n uses
 		// route ((n-1) % 5) + 1). Only the time limit in seconds differs.
 		if (CityLevels.levelNo == 1)
@@ -184,7 +184,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = -90;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv1.SetActive(true);
-			targerTime = 200;
+			targetTime = 200;
 		}
 		if (CityLevels.levelNo == 2)
 		{
@@ -193,7 +193,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = 180;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv2.SetActive(true);
-			targerTime = 170;
+			targetTime = 170;
 		}
 		if (CityLevels.levelNo == 3)
 		{
@@ -202,7 +202,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = +90;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv3.SetActive(true);
-			targerTime = 190;
+			targetTime = 190;
 		}
 		if (CityLevels.levelNo == 4)
 		{
@@ -211,7 +211,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = 0;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv4.SetActive(true);
-			targerTime = 160;
+			targetTime = 160;
 		}
 		if (CityLevels.levelNo == 5)
 		{
@@ -220,7 +220,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = +90;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv5.SetActive(true);
-			targerTime = 170;
+			targetTime = 170;
 		}
 		if (CityLevels.levelNo == 6)
 		{
@@ -229,7 +229,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = -90;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv1.SetActive(true);
-			targerTime = 190;
+			targetTime = 190;
 		}
 		if (CityLevels.levelNo == 7)
 		{
@@ -238,7 +238,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = 180;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv2.SetActive(true);
-			targerTime = 170;
+			targetTime = 170;
 		}
 		if (CityLevels.levelNo == 8)
 		{
@@ -247,7 +247,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = +90;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv3.SetActive(true);
-			targerTime = 195;
+			targetTime = 195;
 		}
 		if (CityLevels.levelNo == 9)
 		{
@@ -256,7 +256,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = 0;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv4.SetActive(true);
-			targerTime = 160;
+			targetTime = 160;
 		}
 		if (CityLevels.levelNo == 10)
 		{
@@ -265,7 +265,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = +90;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv5.SetActive(true);
-			targerTime = 140;
+			targetTime = 140;
 		}
 		if (CityLevels.levelNo == 11)
 		{
@@ -274,7 +274,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = -90;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv1.SetActive(true);
-			targerTime = 140;
+			targetTime = 140;
 		}
 		if (CityLevels.levelNo == 12)
 		{
@@ -283,7 +283,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = 180;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv2.SetActive(true);
-			targerTime = 170;
+			targetTime = 170;
 		}
 		if (CityLevels.levelNo == 13)
 		{
@@ -292,7 +292,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = +90;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv3.SetActive(true);
-			targerTime = 150;
+			targetTime = 150;
 		}
 		if (CityLevels.levelNo == 14)
 		{
@@ -301,7 +301,7 @@ public class CityModeController : MonoBehaviour {
 			rot.y = 0;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv4.SetActive(true);
-			targerTime = 140;
+			targetTime = 140;
 		}
 		if (CityLevels.levelNo == 15)
 		{
@@ -310,16 +310,16 @@ public class CityModeController : MonoBehaviour {
 			rot.y = +90;
 			playerTag.transform.rotation = Quaternion.Euler(rot);
 			lv5.SetActive(true);
-			targerTime = 130;
+			targetTime = 130;
 		}
 		playerRigid = GameObject.FindWithTag("Player").GetComponent<Rigidbody>();
 		pickPoint = GameObject.FindGameObjectWithTag("PickPoint");
 		// Collected once here. Passengers tagged "passengers" that appear later are not started by
 		// doorOpen.
 		passengerWaypoint = GameObject.FindGameObjectsWithTag("passengers");
-		prefabScorer = PlayerPrefs.GetInt("TotalScore");
+		totalScore = PlayerPrefs.GetInt("TotalScore");
 		// The countdown runs in scaled time, so it nearly stops while timeScale is 0.01.
-		StartCoroutine(LevelTimeDisplay (targerTime));
+		StartCoroutine(LevelTimeDisplay (targetTime));
 		
 	}
 
@@ -365,13 +365,13 @@ public class CityModeController : MonoBehaviour {
 				parkingPoint2.parkOk = false;
 				parkingPoint3.parkOk = false;
 				park = false;
-				// checker marks the phase: false is the pickup stop and true is the drop stop. It
+				// dropPhase is false at the pickup stop and true at the drop stop. It
 				// decides which set of triggers feeds the meter.
-				checker = true;
+				dropPhase = true;
 				}
 
 
-				if (!checker)
+				if (!dropPhase)
 				{
 				// All four corner triggers must hold the bus at once. 0.008 per frame fills the
 				// meter in 125 frames, about 2 s at 60 fps, so the fill time depends on frame
@@ -404,19 +404,19 @@ public class CityModeController : MonoBehaviour {
 				DropPoint2.parkOk = false;
 				DropPoint3.parkOk = false;
 				drop = false;
-				checker = false;
-								// scroerBool limits the 5000-coin award to one grant per scene
+				dropPhase = false;
+								// scoreBool limits the 5000-coin award to one grant per scene
 								// load. For example, a stored total of 12000 becomes 17000.
-								if (scroerBool) {
+								if (scoreBool) {
 									totalRewardCoins = 5000;
 									LevelScore.text = (string.Empty) + totalRewardCoins.ToString ();
-									prefabScorer = prefabScorer + totalRewardCoins;
-									PlayerPrefs.SetInt ("TotalScore", prefabScorer);
-									scroerBool = false;
+									totalScore = totalScore + totalRewardCoins;
+									PlayerPrefs.SetInt ("TotalScore", totalScore);
+									scoreBool = false;
 								}
 					}
 
-					if (checker)
+					if (dropPhase)
 					{
 
 				if (DropPoint.parkOk == true && DropPoint1.parkOk == true && DropPoint2.parkOk == true && DropPoint3.parkOk == true)
@@ -441,9 +441,9 @@ public class CityModeController : MonoBehaviour {
 			failing = true;
 		}
 
-		// check is set in doorOpenDropPoint and stays true, so the unlock flag is rewritten every
+		// completed is set in doorOpenDropPoint and stays true, so the unlock flag is rewritten every
 		// frame afterwards. Level 15 has no branch here.
-		if (check)
+		if (completed)
 		{
 			if(CityLevels.levelNo==1)
 			{
@@ -679,8 +679,8 @@ public class CityModeController : MonoBehaviour {
 		playerRigid.isKinematic = true;
 		StartCoroutine ("openPickDisable");
 		StartCoroutine ("pickCamAnimation");
-		foreach (GameObject i in passengerWaypoint) {
-			i.GetComponent<WayPointsRunning> ().enabled = true;
+		foreach (GameObject passenger in passengerWaypoint) {
+			passenger.GetComponent<WayPointsRunning> ().enabled = true;
 		}
 	}
 	
@@ -755,7 +755,7 @@ public class CityModeController : MonoBehaviour {
 		StartCoroutine ("openDropDisable");
 		// Reaching the drop-off counts as completion. It triggers the unlock in Update and the
 		// complete panel after 5 s.
-		check = true;
+		completed = true;
 		StartCoroutine ("Complete");
 		// Each passenger group matches a route, so the group is (levelNo-1) % 5 + 1.
 		if(CityLevels.levelNo==1)
