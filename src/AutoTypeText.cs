@@ -38,7 +38,7 @@ public class AutoTypeText : MonoBehaviour {
 
 		if (music == true)
 			{
-			foreach (char letter in word.ToCharArray()) 
+			foreach (char letter in word) 
 			{
 					
 			GetComponent<UnityEngine.UI.Text>().text += letter;

@@ -73,7 +73,7 @@ public class CityModeController : MonoBehaviour {
 	public AudioClip click;
 	
 	[Space(5)]
-	[Header("Level Pick Drop Camers")]
+	[Header("Level Pick Drop Cameras")]
 	[SerializeField]
 	public GameObject pickCamLv1;
 	public GameObject dropCamLv1;
@@ -87,7 +87,7 @@ public class CityModeController : MonoBehaviour {
 	public GameObject dropCamLv5;
 	
 	[Space(5)]
-	[Header("Scror")]
+	[Header("Score")]
 	[SerializeField]
 	public Text LevelScore;
 
@@ -409,7 +409,7 @@ public class CityModeController : MonoBehaviour {
 								// load. For example, a stored total of 12000 becomes 17000.
 								if (scoreBool) {
 									totalRewardCoins = 5000;
-									LevelScore.text = (string.Empty) + totalRewardCoins.ToString ();
+									LevelScore.text = totalRewardCoins.ToString ();
 									totalScore = totalScore + totalRewardCoins;
 									PlayerPrefs.SetInt ("TotalScore", totalScore);
 									scoreBool = false;
